@@ -89,10 +89,12 @@ namespace TestInsta
 
                                       
 
-            // This handler never dismisses the login screen, so after sign-in or cancellation it
-            // is left presented.
+            // The login screen is dismissed on success and on cancellation alike, as with the
+            // Google button.
             auth.Completed += async (sender1, e1) =>
             {
+                DismissViewController(true, null);
+
                 if (e1.IsAuthenticated)
                 {
 
